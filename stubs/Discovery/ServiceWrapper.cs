@@ -3,7 +3,10 @@
 namespace KactusDiscovery
 {
     using System;
+    using System.Collections.Generic;
+    using System.Runtime.Serialization;
     using System.ServiceModel;
+    using System.ServiceModel.Description;
 
     [ServiceContract]
     public interface IDiscoveryService
@@ -37,7 +40,34 @@ namespace KactusDiscovery
                 discoveryFactory.Abort();
                 throw;
             }
-            Channel = new ChannelFactory<T>(binding, new EndpointAddress(address)).CreateChannel();
+            ChannelFactory<T> factory = new ChannelFactory<T>(binding, new EndpointAddress(address));
+            TiposConocidosBehavior.Aplicar(factory.Endpoint.Contract);
+            Channel = factory.CreateChannel();
+        }
+    }
+
+    /// <summary>
+    /// Mono no pasa al serializador los tipos conocidos (ServiceKnownType) de una operación síncrona:
+    /// este comportamiento se los pasa, en el cliente y en el servidor
+    /// </summary>
+    public class TiposConocidosBehavior : DataContractSerializerOperationBehavior
+    {
+        private readonly OperationDescription g_operacion;
+
+        public TiposConocidosBehavior(OperationDescription pOperacion) : base(pOperacion)
+        {
+            g_operacion = pOperacion;
+        }
+
+        public override XmlObjectSerializer CreateSerializer(Type type, string name, string ns, IList<Type> knownTypes)
+        {
+            return base.CreateSerializer(type, name, ns, g_operacion.KnownTypes);
+        }
+
+        public static void Aplicar(ContractDescription pContrato)
+        {
+            foreach (OperationDescription operacion in pContrato.Operations)
+                operacion.Behaviors.Add(new TiposConocidosBehavior(operacion));
         }
     }
 }
