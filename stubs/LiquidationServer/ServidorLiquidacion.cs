@@ -55,7 +55,7 @@ namespace LiquidationServer
         }
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, IncludeExceptionDetailInFaults = true)]
     public class ServicioDescubrimiento : IDiscoveryService
     {
         private string g_direccion;
