@@ -53,14 +53,14 @@ namespace LiquidationServer
             return filas;
         }
 
-        private static string Tabla(string pStNombre)
+        private static string Identificador(string pStNombre)
         {
             return "\"" + pStNombre.Replace("\"", "\"\"") + "\"";
         }
 
         private static object[] Columnas(string ProviderName)
         {
-            return Consultar("PRAGMA table_info(" + Tabla(ProviderName) + ")", new object[0]).Select(f => ((object[])f)[1]).ToArray();
+            return Consultar("PRAGMA table_info(" + Identificador(ProviderName) + ")", new object[0]).Select(f => ((object[])f)[1]).ToArray();
         }
 
         private void Sesion()
@@ -117,7 +117,7 @@ namespace LiquidationServer
         {
             Sesion();
             IEnumerable<object> filas = string.IsNullOrEmpty(CommandText)
-                ? Consultar("SELECT * FROM " + Tabla(ProviderName), new object[0])
+                ? Consultar("SELECT * FROM " + Identificador(ProviderName), new object[0])
                 : Consultar(CommandText, Params);
             object[] registros = (Count >= 0 ? filas.Take(Count) : filas).ToArray();
             RecsOut = registros.Length;
@@ -127,14 +127,14 @@ namespace LiquidationServer
         public object AS_RowRequest(string ProviderName, object Row, int RequestType, ref object OwnerData)
         {
             Sesion();
-            string sql = "SELECT * FROM " + Tabla(ProviderName) + " WHERE " + Tabla((string)Columnas(ProviderName)[0]) + " = ?";
+            string sql = "SELECT * FROM " + Identificador(ProviderName) + " WHERE " + Identificador((string)Columnas(ProviderName)[0]) + " = ?";
             return Consultar(sql, new[] { Row }).FirstOrDefault();
         }
 
         public object AS_DataRequest(string ProviderName, object[] Data)
         {
             Sesion();
-            string sql = "SELECT COUNT(*) FROM " + Tabla(ProviderName) + " WHERE " + Tabla((string)Columnas(ProviderName)[0])
+            string sql = "SELECT COUNT(*) FROM " + Identificador(ProviderName) + " WHERE " + Identificador((string)Columnas(ProviderName)[0])
                 + " IN (" + string.Join(",", Data.Select(d => "?")) + ")";
             return Convert.ToInt32(((object[])Consultar(sql, Data)[0])[0]);
         }
@@ -147,7 +147,7 @@ namespace LiquidationServer
             {
                 try
                 {
-                    Consultar("INSERT INTO " + Tabla(ProviderName) + " VALUES (" + string.Join(",", fila.Select(v => "?")) + ")", fila);
+                    Consultar("INSERT INTO " + Identificador(ProviderName) + " VALUES (" + string.Join(",", fila.Select(v => "?")) + ")", fila);
                 }
                 catch (SqliteException)
                 {
