@@ -56,11 +56,8 @@ namespace LiquidationClient
             catch (System.TimeoutException ex)
             {
                 InicializaServer();
-                object _out = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                if (_out == null)
-                    return DBNull.Value;
-                else
-                    return _out;
+                System.Runtime.InteropServices.COMException comE = new System.Runtime.InteropServices.COMException(ex.GetType().FullName + Message);
+                throw comE;
             }
             catch (System.Exception ex)
             {
@@ -121,17 +118,17 @@ namespace LiquidationClient
 
         public object AS_DataRequest(string ProviderName, object Data)
         {
-            object[] arrData;
-            if (!(Data is DBNull))
-                arrData = (object[])Data;
-            else
-            {
-                object[] arrObjeto = new object[1];
-                arrObjeto[0] = "";
-                arrData = arrObjeto;
-            }
+            object[] arrData = null;
             try
             {
+                if (!(Data is DBNull))
+                    arrData = (object[])Data;
+                else
+                {
+                    object[] arrObjeto = new object[1];
+                    arrObjeto[0] = "";
+                    arrData = arrObjeto;
+                }
                 object _out = this.com.AS_DataRequest(ProviderName, arrData);
                 return _out;
             }
@@ -315,16 +312,16 @@ namespace LiquidationClient
         public int Generic(object pDataIN, out object pDataOUT)
         {
             object[] arrDataIN;
-            if (pDataIN is DBNull)
-            {
-                object[] arrObjeto = new object[1];
-                arrObjeto[0] = "";
-                arrDataIN = arrObjeto;
-            }
-            else
-                arrDataIN = (object[])pDataIN;
             try
             {
+                if (pDataIN is DBNull)
+                {
+                    object[] arrObjeto = new object[1];
+                    arrObjeto[0] = "";
+                    arrDataIN = arrObjeto;
+                }
+                else
+                    arrDataIN = (object[])pDataIN;
                 object[] arrDataOUT;
                 int _out = this.com.Generic(arrDataIN, out arrDataOUT);
                 pDataOUT = arrDataOUT;
@@ -526,11 +523,8 @@ namespace LiquidationClient
             catch (System.TimeoutException ex)
             {
                 InicializaServer();
-                object[] arrDataIN = (object[])pDataIN;
-                object[] arrDataOUT;
-                int _out = this.com.EjecutarSQL(arrDataIN, out arrDataOUT, out pStError);
-                pDataOUT = arrDataOUT;
-                return _out;
+                System.Runtime.InteropServices.COMException comE = new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + Message);
+                throw comE;
             }
             catch (System.Exception ex)
             {
@@ -568,6 +562,8 @@ namespace LiquidationClient
             g_valueA = valueA;
             g_valueB = valueB;
 
+            if (this.com != null)
+                ((System.ServiceModel.IClientChannel)this.com).Abort();
             this.com = new ServiceWrapper<LiquidationClient.ServiceReference.ILiquidationService>(valueA, valueB).Channel;
             }
 

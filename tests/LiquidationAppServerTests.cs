@@ -3,7 +3,9 @@ namespace LiquidationClient.Tests
     using System;
     using System.Net;
     using System.Net.Sockets;
+    using System.Reflection;
     using System.Runtime.InteropServices;
+    using System.ServiceModel;
     using LiquidationServer;
     using Xunit;
 
@@ -54,6 +56,16 @@ namespace LiquidationClient.Tests
             return (object[])dataOut;
         }
 
+        /// <summary>
+        /// Crea la vista LENTA, que tarda en leerse más de lo que el canal del cliente espera ahora la respuesta
+        /// </summary>
+        private void Demorar()
+        {
+            Filas("CREATE VIEW IF NOT EXISTS LENTA AS WITH RECURSIVE C(N) AS (SELECT 1 UNION ALL SELECT N + 1 FROM C WHERE N < 5000000) SELECT COUNT(*) AS N FROM C");
+            object canal = typeof(LiquidationAppServer).GetField("com", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cliente);
+            ((IContextChannel)canal).OperationTimeout = TimeSpan.FromMilliseconds(200);
+        }
+
         [Fact]
         public void ProgramLogin_valida_usuario_y_clave()
         {
@@ -88,6 +100,10 @@ namespace LiquidationClient.Tests
             Assert.Equal(new object[] { 2L, "Luis" }, (object[])filas[1]);
             Assert.Equal(1, cliente.EjecutarSQL(new object[] { "SELEC 1" }, out dataOut, out error));
             Assert.Contains("syntax error", error);
+
+            Demorar();
+            Assert.Throws<COMException>(() => cliente.EjecutarSQL(new object[] { "INSERT INTO EMPLEADOS SELECT N, 'Lenta' FROM LENTA" }, out dataOut, out error));
+            Assert.Single(Filas("SELECT * FROM EMPLEADOS WHERE NOMBRE = 'Lenta'"));
         }
 
         [Fact]
@@ -114,6 +130,11 @@ namespace LiquidationClient.Tests
             Assert.Equal(new object[] { "C1", "Sueldo" }, (object[])cliente.AS_RowRequest("CONCEPTOS", "C1", 0, ref ownerData));
             Assert.Equal(0, cliente.AS_DataRequest("CONCEPTOS", DBNull.Value));
             Assert.Throws<COMException>(() => cliente.AS_Execute("CONCEPTOS", "DELET FROM CONCEPTOS", ref parametros, ref ownerData));
+
+            Filas("CREATE TRIGGER IF NOT EXISTS LENTO AFTER INSERT ON CONCEPTOS WHEN NEW.CODIGO = 'C3' BEGIN SELECT N FROM LENTA; END");
+            Demorar();
+            Assert.Throws<COMException>(() => cliente.AS_ApplyUpdates("CONCEPTOS", new object[] { new object[] { "C3", "Bono" } }, 0, out errores, ref ownerData));
+            Assert.Single(Filas("SELECT * FROM CONCEPTOS WHERE CODIGO = 'C3'"));
         }
 
         [Fact]
@@ -150,6 +171,8 @@ namespace LiquidationClient.Tests
             Conectar();
             servidor.Close();
             servidor.Open();
+            // Mono da TimeoutException en la primera llamada tras el reinicio: EjecutarSQL reconecta sin repetir la sentencia
+            Assert.Throws<COMException>(() => cliente.EjecutarSQL(new object[] { "SELECT 7" }, out dataOut, out error));
             Assert.Equal(new object[] { 7L }, (object[])Filas("SELECT 7")[0]);
             servidor.Close();
             servidor.Open();
