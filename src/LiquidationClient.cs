@@ -278,11 +278,11 @@ namespace LiquidationClient
         {
             try
             {
-                g_data_in = (object)p_data_in;
-                object[] p_data_in1 = (object[])p_data_in;
-                object[] p_data_out1;
-                int _out = this.com.ProgramLogin(p_data_in1, out p_data_out1, out p_txtError);
-                p_data_out = (object)p_data_out1;
+                g_data_in = p_data_in;
+                object[] arrDataIN = (object[])p_data_in;
+                object[] arrDataOUT;
+                int _out = this.com.ProgramLogin(arrDataIN, out arrDataOUT, out p_txtError);
+                p_data_out = arrDataOUT;
                 return _out;
             }
             catch (System.ServiceModel.FaultException ex)
@@ -292,13 +292,13 @@ namespace LiquidationClient
             }
             catch (System.ServiceModel.CommunicationException ex)
             {
-                p_data_out = (object)0;
+                p_data_out = 0;
                 p_txtError = ex.Message;
                 return 0;
             }
             catch (System.TimeoutException ex)
             {
-                p_data_out = (object)0;
+                p_data_out = 0;
                 p_txtError = ex.Message;
                 return 0;
             }
