@@ -80,9 +80,7 @@ namespace LiquidationClient
             }
             else
             {
-                object[] arrObjeto = new object[1];
-                arrObjeto[0] = Params;
-                arrParams = arrObjeto;
+                arrParams = new object[] { Params };
             }
             try
             {
@@ -125,9 +123,7 @@ namespace LiquidationClient
                     arrData = (object[])Data;
                 else
                 {
-                    object[] arrObjeto = new object[1];
-                    arrObjeto[0] = "";
-                    arrData = arrObjeto;
+                    arrData = new object[] { "" };
                 }
                 object _out = this.com.AS_DataRequest(ProviderName, arrData);
                 return _out;
@@ -316,9 +312,7 @@ namespace LiquidationClient
             {
                 if (pDataIN is DBNull)
                 {
-                    object[] arrObjeto = new object[1];
-                    arrObjeto[0] = "";
-                    arrDataIN = arrObjeto;
+                    arrDataIN = new object[] { "" };
                 }
                 else
                     arrDataIN = (object[])pDataIN;
