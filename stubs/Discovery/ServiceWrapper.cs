@@ -22,17 +22,17 @@ namespace KactusDiscovery
     {
         public T Channel { get; private set; }
 
-        /// <param name="valueA">Dirección del servicio de descubrimiento</param>
-        /// <param name="valueB">Nombre de la conexión</param>
-        public ServiceWrapper(string valueA, string valueB)
+        /// <param name="pStDescubrimiento">Dirección del servicio de descubrimiento</param>
+        /// <param name="pStConexion">Nombre de la conexión</param>
+        public ServiceWrapper(string pStDescubrimiento, string pStConexion)
         {
             NetTcpBinding binding = new NetTcpBinding(SecurityMode.None);
-            ChannelFactory<IDiscoveryService> discoveryFactory = new ChannelFactory<IDiscoveryService>(binding, new EndpointAddress(valueA));
+            ChannelFactory<IDiscoveryService> discoveryFactory = new ChannelFactory<IDiscoveryService>(binding, new EndpointAddress(pStDescubrimiento));
             string address;
             try
             {
                 ServiceContractAttribute contract = (ServiceContractAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(ServiceContractAttribute));
-                address = discoveryFactory.CreateChannel().BuscarServicio(contract.ConfigurationName, valueB);
+                address = discoveryFactory.CreateChannel().BuscarServicio(contract.ConfigurationName, pStConexion);
                 discoveryFactory.Close();
             }
             catch
